@@ -1,0 +1,10 @@
+namespace Student_evaluation.Models
+{
+    public class comment
+    {
+        public int Id { get; set; }
+        public string question_no { get; set; }
+        public string coments { get; set; }
+
+    }
+}
