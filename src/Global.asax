@@ -1,0 +1,1 @@
+<%@ Application Inherits="Student_evaluation.MvcApplication" Language="C#" %>
