@@ -10,6 +10,7 @@ namespace Student_evaluation.Controllers
     public class HomeController : Controller
     {
         private studentEvaluationEntities see = new studentEvaluationEntities();
+        private static readonly object vote_lock = new object();
         
         public JsonResult Index()
         {
@@ -22,6 +23,8 @@ namespace Student_evaluation.Controllers
             string select_opti = Request["seleted"];
             var st_list = new List<std_evaluation>();
 
+            // one vote at a time: each reads a count and writes it back plus one
+            lock (vote_lock)
             foreach (std_evaluation obj_para in see.std_evaluation.ToList())
             {
                 if (obj_para.question_no.Equals(question_no) && (select_opti.Equals("a") || select_opti.Equals("A")))
