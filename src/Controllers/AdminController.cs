@@ -32,5 +32,11 @@ namespace Student_evaluation.Controllers
                 return Json(admn, JsonRequestBehavior.AllowGet);
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            see.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

@@ -187,6 +187,12 @@ namespace Student_evaluation.Controllers
                 return Json(em, JsonRequestBehavior.AllowGet);
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            see.Dispose();
+            base.Dispose(disposing);
+        }
     }
     
 }
