@@ -33,7 +33,7 @@ namespace Student_evaluation.Controllers
                     if (qustion != null)
                     {
                         qustion.question_no = obj_para.question_no;
-                        qustion.A = obj_para.A.HasValue ? (obj_para.A.GetValueOrDefault() + 1) : (int?)null;
+                        qustion.A = obj_para.A + 1;
                         qustion.B = obj_para.B;
                         qustion.C = obj_para.C;
                         see.std_evaluation.AddOrUpdate(qustion);
@@ -50,7 +50,7 @@ namespace Student_evaluation.Controllers
                     {
                         qustion.question_no = obj_para.question_no;
                         qustion.A = obj_para.A;
-                        qustion.B = obj_para.B.HasValue ? (obj_para.B.GetValueOrDefault() + 1) : (int?)null;
+                        qustion.B = obj_para.B + 1;
                         qustion.C = obj_para.C;
                         see.std_evaluation.AddOrUpdate(qustion);
                         see.SaveChanges();
@@ -67,7 +67,7 @@ namespace Student_evaluation.Controllers
                         qustion.question_no = obj_para.question_no;
                         qustion.A = obj_para.A;
                         qustion.B = obj_para.B;
-                        qustion.C = obj_para.C.HasValue ? (obj_para.C.GetValueOrDefault() + 1) : (int?)null;
+                        qustion.C = obj_para.C + 1;
                         see.std_evaluation.AddOrUpdate(qustion);
                         see.SaveChanges();
                         var sp = new { result = true };
