@@ -19,8 +19,7 @@ namespace Student_evaluation.Controllers
         {
             string name = Request["name"];
             string password = Request["password"];
-            admin admin = new admin();
-            admin = see.admins.Where(x => x.name.Equals(name) && x.password.Equals(password)).FirstOrDefault();
+            admin admin = see.admins.Where(x => x.name.Equals(name) && x.password.Equals(password)).FirstOrDefault();
             if (admin != null)
             {
                 var admn = new { result = true};

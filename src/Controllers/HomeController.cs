@@ -18,10 +18,9 @@ namespace Student_evaluation.Controllers
         }
         public JsonResult student_evaluation()
         {
-            std_evaluation qustion = new std_evaluation();
+            std_evaluation qustion;
             int question_no = Convert.ToInt32(Request["question-no"]);
             string select_opti = Request["seleted"];
-            var st_list = new List<std_evaluation>();
 
             // one vote at a time: each reads a count and writes it back plus one
             lock (vote_lock)
@@ -90,8 +89,7 @@ namespace Student_evaluation.Controllers
         {
             List<std_evaluation> st_obj = new List<std_evaluation>();
             int question_no = Convert.ToInt32(Request["question-no"]);
-            std_evaluation val = new std_evaluation();
-            val = see.std_evaluation.Where(x => x.question_no.Equals(question_no)).FirstOrDefault();
+            std_evaluation val = see.std_evaluation.Where(x => x.question_no.Equals(question_no)).FirstOrDefault();
             if (val != null)
             {
                 foreach (std_evaluation do_para in see.std_evaluation.ToList())
@@ -101,7 +99,7 @@ namespace Student_evaluation.Controllers
                         st_obj.Add(do_para);
                     }
                 }
-                return Json(st_obj.ToList(), JsonRequestBehavior.AllowGet); 
+                return Json(st_obj, JsonRequestBehavior.AllowGet); 
               
             }
             else
@@ -137,7 +135,7 @@ namespace Student_evaluation.Controllers
                         cm.Add(c);
                     }
                 }
-                return Json(cm.ToList(), JsonRequestBehavior.AllowGet);
+                return Json(cm, JsonRequestBehavior.AllowGet);
             }
             else
             {
@@ -179,7 +177,7 @@ namespace Student_evaluation.Controllers
                         sqs.Add(obj);
                     }
                 }
-                return Json(sqs.ToList(), JsonRequestBehavior.AllowGet);
+                return Json(sqs, JsonRequestBehavior.AllowGet);
             }
             else
             {
